@@ -1,0 +1,40 @@
+using kShapes.Infrastructure;
+using kShapes.ViewModels;
+using Microsoft.Expression.Shapes;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Media.Media3D;
+
+namespace kShapes.Views
+{
+    /// <summary>
+    /// Interaction logic for TriangleView.xaml
+    /// </summary>
+    public partial class TriangleView : kViewBase
+    {
+
+        public TriangleView()
+        {
+            InitializeComponent();
+            SolidColorBrush scb = _Shape.Fill as SolidColorBrush;
+            SetColor(scb);
+        }
+
+        public override void SetColor(SolidColorBrush color)
+        {
+            _Shape.Fill = color;
+            ViewModel.Color = color.Color;
+        }
+
+        public override Color AddColor(SolidColorBrush color)
+        {
+            var newColor = ColorConversions.ColorMixer((_Shape.Fill as SolidColorBrush).Color, color.Color);
+            _Shape.Fill = new SolidColorBrush(newColor);
+            ViewModel.Color = newColor;
+            return newColor;
+        }
+
+
+    }
+}
