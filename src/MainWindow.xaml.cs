@@ -205,7 +205,7 @@ namespace kShapes
 
         private void DragDropHelper_ItemDropped(object sender, DragDropEventArgs e)
         {
-            var fe = kViewBase.ColorFactory(e.Content as FrameworkElement);
+            FrameworkElement fe = kViewBase.ColorFactory(e.Content as FrameworkElement);
             if (fe != null)
             {
                 this.AddColor(e, fe);

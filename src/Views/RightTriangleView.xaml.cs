@@ -1,15 +1,24 @@
-using System.Windows.Media;
 using kShapes.Infrastructure;
+using kShapes.ViewModels;
+using Microsoft.Expression.Shapes;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Media.Media3D;
 
 namespace kShapes.Views
 {
+    /// <summary>
+    /// Interaction logic for RightTriangleView.xaml
+    /// </summary>
     public partial class RightTriangleView : kViewBase
     {
+
         public RightTriangleView()
         {
             InitializeComponent();
-            SolidColorBrush color = _Shape.Fill as SolidColorBrush;
-            SetColor(color);   
+            SolidColorBrush scb = _Shape.Fill as SolidColorBrush;
+            SetColor(scb);
         }
 
         public override void SetColor(SolidColorBrush color)
@@ -17,12 +26,15 @@ namespace kShapes.Views
             _Shape.Fill = color;
             ViewModel.Color = color.Color;
         }
+
         public override Color AddColor(SolidColorBrush color)
         {
-            Color temp_color = ColorConversions.ColorMixer((_Shape.Fill as SolidColorBrush).Color,color.Color);
-            _Shape.Fill = new SolidColorBrush(temp_color);
-            ViewModel.Color = temp_color;
-            return temp_color;
+            var newColor = ColorConversions.ColorMixer((_Shape.Fill as SolidColorBrush).Color, color.Color);
+            _Shape.Fill = new SolidColorBrush(newColor);
+            ViewModel.Color = newColor;
+            return newColor;
         }
+
+
     }
 }

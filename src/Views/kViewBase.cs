@@ -4,8 +4,9 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using kShapes.Views;
 
-namespace kShapes.Views
+namespace kShapes.Infrastructure
 {
     public class kViewBase : UserControl
     {

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace kShapes
+{
+    public partial class App : Application
+    {
+    }
+}
