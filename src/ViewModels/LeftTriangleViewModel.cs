@@ -1,0 +1,6 @@
+namespace kShapes.ViewModels
+{
+    public class LeftTriangleViewModel : ShapeViewModelBase
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace kShapes.ViewModels
+{
+    public class SquareViewModel : ShapeViewModelBase
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace kShapes.Views
+{
+    public partial class BasicShapeToolboxView : UserControl
+    {
+        public BasicShapeToolboxView()
+        {
+            InitializeComponent();
+        }
+    }
+}
