@@ -1,0 +1,13 @@
+using System.Windows.Media;
+
+namespace kShapes.Views
+{
+    public partial class AdditiveYellowView : ColorViewBase
+    {
+        public AdditiveYellowView()
+        {
+            InitializeComponent();
+            kColor = new SolidColorBrush(Colors.Yellow);
+        }
+    }
+}

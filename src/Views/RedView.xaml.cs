@@ -1,0 +1,13 @@
+using System.Windows.Media;
+
+namespace kShapes.Views
+{
+    public partial class RedView : ColorViewBase
+    {
+        public RedView()
+        {
+            InitializeComponent();
+            kColor = new SolidColorBrush(Colors.Red);
+        }
+    }
+}

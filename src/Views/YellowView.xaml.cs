@@ -1,0 +1,13 @@
+using System.Windows.Media;
+
+namespace kShapes.Views
+{
+    public partial class YellowView : ColorViewBase
+    {
+        public YellowView()
+        {
+            InitializeComponent();
+            kColor = new SolidColorBrush(Colors.Yellow);
+        }
+    }
+}
