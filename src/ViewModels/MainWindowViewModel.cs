@@ -53,10 +53,11 @@ namespace kShapes.ViewModels
 
         public void LoadCurrentModel()
         {
-            if (!File.Exists(CurrentModelPath))
+            var path = CurrentModelPath;
+            if (!File.Exists(path))
                 return;
 
-            using (var stream = File.OpenRead(CurrentModelPath))
+            using (var stream = File.OpenRead(path))
             {
                 CurrentModel = (List<ShapeViewModelBase>)new XmlSerializer(typeof(List<ShapeViewModelBase>)).Deserialize(stream);
             }
