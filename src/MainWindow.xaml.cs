@@ -159,6 +159,7 @@ namespace kShapes
 
 		private void ExtractDroppedObject(DragEventArgs e)
 		{
+			DroppedObject = null;
 			if (e.Data.GetDataPresent (typeof(kViewBase))) {
 				DroppedObject = e.Data.GetData (typeof(kViewBase)) as kViewBase;
 			}
@@ -200,7 +201,8 @@ namespace kShapes
 		{
 			OnDrop (e);
 			ExtractDroppedObject (e);
-			PlaceDroppedObject (sender, e);
+			if (DroppedObject != null)
+				PlaceDroppedObject (sender, e);
 		}
 
         private void DragDropHelper_ItemDropped(object sender, DragDropEventArgs e)
