@@ -114,14 +114,14 @@ namespace kShapes.Infrastructure
         public static string ModelShapeName(FrameworkElement fe)
         {
             var r = fe.Name;
-            if (!fe.Name.StartsWith("Model")) r = string.Format("{0}{1}_{2}", "Model", fe.Name, fe.GetHashCode());
+            if (!fe.Name.StartsWith(Common.ShapeDefaults.ModelShapeNamePrefix)) r = string.Format("{0}{1}_{2}", Common.ShapeDefaults.ModelShapeNamePrefix, fe.Name, fe.GetHashCode());
             return r;
         }
         #endregion
 
         public bool IsModelShape()
         {
-            var r = Name.StartsWith("Model");
+            var r = Name.StartsWith(Common.ShapeDefaults.ModelShapeNamePrefix);
             var r1 =  Name == ViewModel.ShapeName;
             return r && r1;
         }
