@@ -19,10 +19,10 @@ namespace kShapes.Views
         }
         public override Color AddColor(SolidColorBrush color)
         {
-            Color temp_color = ColorConversions.ColorMixer((_Shape.Fill as SolidColorBrush).Color,color.Color);
-            _Shape.Fill = new SolidColorBrush(temp_color);
-            ViewModel.Color = temp_color;
-            return temp_color;
+            Color newColor = ColorConversions.ColorMixer((_Shape.Fill as SolidColorBrush).Color,color.Color);
+            _Shape.Fill = new SolidColorBrush(newColor);
+            ViewModel.Color = newColor;
+            return newColor;
         }
     }
 }
